@@ -235,12 +235,12 @@ public class Constant : MonoBehaviour
     /// <summary>
     /// Returns the 1-based position of the first EXP_TABLE entry greater than the saved total
     /// score. With a table of {100, 300, 600} and a score of 250, the first larger entry is 300 at
-    /// index 1, so the level is 2. EXP_TABLE must be assigned before this runs, and its entries are
-    /// read as ascending thresholds.
+    /// index 1, so the level is 2. A score at or past the last entry gives the top level, one more
+    /// than the table's length.
     /// </summary>
     public static int getPlayerLevel()
     {
-        int lvl = 1;
+        int lvl = Constant.EXP_TABLE.Length + 1;
         for (int i = 0; i < Constant.EXP_TABLE.Length; i++)
         {
             if (getPlayerTotalScore() < Constant.EXP_TABLE[i])
@@ -324,7 +324,8 @@ public class Constant : MonoBehaviour
     {
         Vibrator.Call("vibrate", pattern, repeat);
     }
-    public static int[] EXP_TABLE;
+    // Ascending total-score thresholds of the player levels.
+    public static int[] EXP_TABLE = { 1000, 3000, 6000, 10000, 15000 };
     public static Constant.CURRENT_SCREEN currentScreen;
     /// <summary>
     /// Defaults to 30 when nothing is saved.

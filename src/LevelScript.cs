@@ -31,6 +31,7 @@ public class LevelScript : MonoBehaviour {
         if (levelCode == 1 && levelStatus == -1)
         {
             Constant.setLevelStatus(levelCode, 0);
+            levelStatus = 0;
         }
 
         //Turn on & off stars
