@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		public static string path = "playerprefs.txt";
+		const string path = "playerprefs.txt";
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> Values
