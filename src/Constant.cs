@@ -297,9 +297,10 @@ public class Constant : MonoBehaviour
     }
     /// <summary>
     /// This initializer runs no later than the first read of any static field of Constant, key
-    /// names included. So every settings call depends on this Android activity lookup succeeding.
+    /// names included. The Android activity is looked up only on Android; elsewhere the vibrator
+    /// stays null and Vibrate does nothing.
     /// </summary>
-    private static readonly AndroidJavaObject Vibrator =
+    private static readonly AndroidJavaObject Vibrator = Application.platform != RuntimePlatform.Android ? null :
     new AndroidJavaClass("com.unity3d.player.UnityPlayer")
         .GetStatic<AndroidJavaObject>("currentActivity")
         .Call<AndroidJavaObject>("getSystemService", "vibrator");
@@ -313,7 +314,7 @@ public class Constant : MonoBehaviour
     }
     public static void Vibrate(long milliseconds)
     {
-        Vibrator.Call("vibrate", milliseconds);
+        Vibrator?.Call("vibrate", milliseconds);
     }
 
     /// <summary>
@@ -322,7 +323,7 @@ public class Constant : MonoBehaviour
     /// </summary>
     public static void Vibrate(long[] pattern, int repeat)
     {
-        Vibrator.Call("vibrate", pattern, repeat);
+        Vibrator?.Call("vibrate", pattern, repeat);
     }
     // Ascending total-score thresholds of the player levels.
     public static int[] EXP_TABLE = { 1000, 3000, 6000, 10000, 15000 };

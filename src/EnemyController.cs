@@ -65,6 +65,9 @@ public class EnemyController : MonoBehaviour {
 
 	int selectedSection;
 	int selectedLevel;
+	// maxhealth and attack as set before the first appear(); each section raise starts from them.
+	float baseMaxhealth = -1;
+	float baseAttack;
 
 
 	// Use this for initialization
@@ -78,12 +81,12 @@ public class EnemyController : MonoBehaviour {
 
 	/// <summary>
 	/// A hit that takes health to zero or below restarts the frame counter on the dead animation
-	/// and credits the kill, score, sound and counters. checkHit skips DEAD enemies, so through it
-	/// a kill is credited once.
+	/// and credits the kill, score, sound and counters. A DEAD enemy is not credited again, so a
+	/// shot through two zones or a grenade after the kill counts the kill once.
 	/// </summary>
 	public void takeHit(float damage, int score){
 		currentHealth -= damage;
-		if (currentHealth <= 0) {
+		if (currentHealth <= 0 && enemyState != EnemyController.STATE.DEAD) {
 			frameCount = 0;
 			enemyState = EnemyController.STATE.DEAD;
 			isDead = true;
@@ -214,12 +217,18 @@ public class EnemyController : MonoBehaviour {
 
 	/// <summary>
 	/// Brings an inactive enemy back at full health in IDLE with all counters cleared. Sections 3
-	/// to 6 raise health and attack by 10 to 40 percent, for example maxhealth 100 in section 4
-	/// becomes 120.
+	/// to 6 raise health and attack by 10 to 40 percent of the values set before the first
+	/// appear(), for example maxhealth 100 in section 4 becomes 120 at every appear().
 	/// </summary>
 	public void appear(){
 		selectedSection = PlayerPrefs.GetInt (Constant.LAST_SELECTED_SECTION, 0);
 		selectedLevel = PlayerPrefs.GetInt (Constant.LAST_SELECTED_LEVEL, 1);
+		if (baseMaxhealth < 0) {
+			baseMaxhealth = maxhealth;
+			baseAttack = attack;
+		}
+		maxhealth = baseMaxhealth;
+		attack = baseAttack;
 
 		if (selectedSection == 3) {
 			maxhealth = maxhealth + ((maxhealth * 10) / 100);

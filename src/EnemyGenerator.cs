@@ -40,10 +40,13 @@ public class EnemyGenerator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Redraws until it hits an inactive child, so at least one child must be inactive when this
-	/// starts.
+	/// Redraws until it hits an inactive child; when every child is active there is none to bring
+	/// back, and it adds nothing.
 	/// </summary>
 	IEnumerator addNewEnemy(){
+		if (countNumberOfEnemy () == enemyGroup.transform.childCount) {
+			yield break;
+		}
 		randomNumber = Random.Range (0, enemyGroup.transform.childCount);
 		while(enemyGroup.transform.GetChild(randomNumber).gameObject.activeSelf == true){
 			randomNumber = Random.Range (0, enemyGroup.transform.childCount);

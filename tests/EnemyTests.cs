@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -62,14 +63,17 @@ namespace Game.Tests
 			Assert.Equal("1 hits", s.streakText.GetComponent<UILabel>().text);
 		}
 
-		[Fact]
-		public void EnemiesAppearUpToTheMaximum()
+		[Fact(Timeout = 10000)]
+		public async Task EnemiesAppearUpToTheMaximumOrAllTheGroupHolds()
 		{
 			Start();
 			Assert.Single(s.enemies, e => e.gameObject.activeSelf);
 			foreach (EnemyController e in s.enemies) e.timeToShoot = 1000;
 			Host.Run(20);
 			Assert.Equal(3, s.enemies.Count(e => e.gameObject.activeSelf));
+			s.generator.maxEnemyCount = 6;
+			await Task.Run(() => Host.Run(20));
+			Assert.Equal(5, s.enemies.Count(e => e.gameObject.activeSelf));
 		}
 
 		[Fact]
@@ -110,10 +114,10 @@ namespace Game.Tests
 			Constant.setLastSelectedSection(4);
 			Start();
 			EnemyController e = s.enemies[0];
-			float health = e.maxhealth, attack = e.attack;
 			e.appear();
-			Assert.Equal(health * 1.2f, e.maxhealth, 3);
-			Assert.Equal(attack * 1.2f, e.attack, 3);
+			e.appear();
+			Assert.Equal(480f, e.maxhealth, 3);
+			Assert.Equal(120f, e.attack, 3);
 		}
 
 		[Fact]
@@ -122,7 +126,8 @@ namespace Game.Tests
 			Start();
 			Only(0);
 			s.enemies[4].appear();
-			Do("press 640 360", "release", "grenade");
+			// Enemy 1 is shot dead first; the grenade must not credit its kill again.
+			Do("press 160 410", "release", "fire", "grenade");
 			Host.Run(1.05f);
 			Assert.Equal(DEAD, s.enemies[0].enemyState);
 			Assert.Equal(DEAD, s.enemies[4].enemyState);

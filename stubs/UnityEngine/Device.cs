@@ -13,7 +13,10 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isEditor => false;
+		public static RuntimePlatform platform => RuntimePlatform.Android;
 	}
+
+	public enum RuntimePlatform { Android }
 
 	public static class Handheld
 	{
