@@ -10,7 +10,7 @@ public class Grenade : MonoBehaviour {
 	public AudioClip soundExplode;
 	public GameObject explosionPrefab;
 	GameScript gameScript;
-	GameObject grenade;
+	GameObject explosion;
 
 	// Use this for initialization
 	void Start () {
@@ -29,8 +29,8 @@ public class Grenade : MonoBehaviour {
 		if (gameScript.isAim) {
 			// While aiming, the explosion is parented to the current stage at a fixed local
 			// position instead of appearing where the grenade is.
-			grenade = Instantiate (explosionPrefab, gameScript.currentStage.transform, false);
-			grenade.transform.localPosition = new Vector3 (1500, 1500, 0);
+			explosion = Instantiate (explosionPrefab, gameScript.currentStage.transform, false);
+			explosion.transform.localPosition = new Vector3 (1500, 1500, 0);
 		} else {
 			Instantiate (explosionPrefab, transform.position, Quaternion.identity);
 		}
