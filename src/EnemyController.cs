@@ -139,7 +139,7 @@ public class EnemyController : MonoBehaviour {
 					// The streak label only appears while the player's continuous-shot count is
 					// above zero.
 					if (gameScript.GetComponent<GameScript> ().player.continousShot > 0) {
-						continousShot.GetComponent<ContinousShotText> ().show (string.Empty + gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
+						continousShot.GetComponent<ContinousShotText> ().show (gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
 						continousShot.transform.position = new Vector3 (1, 0.3f, 0);
 					}
 					hit = true;
@@ -170,7 +170,7 @@ public class EnemyController : MonoBehaviour {
 					shootText.GetComponent<ShootText> ().show ();
 					shootText.transform.position = new Vector3 (0 , 0.05f, 0);
 					if (gameScript.GetComponent<GameScript> ().player.continousShot > 0) {
-						continousShot.GetComponent<ContinousShotText> ().show (string.Empty + gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
+						continousShot.GetComponent<ContinousShotText> ().show (gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
 						continousShot.transform.position = new Vector3 (1, 0.3f, 0);
 					}
 					hit = true;
@@ -204,7 +204,7 @@ public class EnemyController : MonoBehaviour {
 					shootText.GetComponent<ShootText> ().show ();
 					shootText.transform.position = new Vector3 (0 , 0.05f, 0);
 					if (gameScript.GetComponent<GameScript> ().player.continousShot > 0) {
-						continousShot.GetComponent<ContinousShotText> ().show (string.Empty + gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
+						continousShot.GetComponent<ContinousShotText> ().show (gameScript.GetComponent<GameScript> ().player.continousShot + " hits");
 						continousShot.transform.position = new Vector3 (1, 0.3f, 0);
 					}
 					hit = true;
