@@ -112,8 +112,8 @@ public class StageControl : UIButton
         this.gameScript.aimImage.SetActive(false);
         // Converts screen pixels to UI root units. A manualWidth of 1280 on a 640-pixel screen
         // gives 2.
-        widthRatio = (float)this.gameScript.root.manualWidth / (float)Screen.width;
-        heightRatio = (float)this.gameScript.root.manualHeight / (float)Screen.height;
+        widthRatio = (float)this.gameScript.root.manualWidth / Screen.width;
+        heightRatio = (float)this.gameScript.root.manualHeight / Screen.height;
 
         initShakeParameter();
     }
